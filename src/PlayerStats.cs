@@ -1,0 +1,4 @@
+public static class PlayerStats
+{
+    public static int recordStage;
+}
