@@ -7,7 +7,7 @@ public static class Program
     public static EnemySpawner BuildScene()
     {
         Camera.main = new GameObject("Main Camera").AddComponent<Camera>();
-        new GameObject("GameMaster").AddComponent<GameMaster>();
+        new GameObject("GameMaster").AddComponent<GameMaster>().gameStarted = true;
         var ui = new GameObject("UI");
         ui.AddComponent<UIManager>().stageText = ui.AddComponent<Text>();
         var menu = new GameObject("Finished menu");

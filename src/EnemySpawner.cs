@@ -86,7 +86,7 @@ public class EnemySpawner : MonoBehaviour
 
     IEnumerator Spawner()
     {
-        if (!GameMaster.Instance.gameStarted)
+        while (!GameMaster.Instance.gameStarted)
         {
             yield return null;
         }

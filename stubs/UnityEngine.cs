@@ -17,7 +17,7 @@ public struct Vector2(float x, float y)
 
 public struct Vector3(float x, float y)
 {
-    public float x = x, y = y, z;
+    public float x = x, y = y;
 }
 
 public struct Quaternion
@@ -87,7 +87,6 @@ public class GameObject(string name)
 public class Component
 {
     public GameObject gameObject;
-    public Transform transform => gameObject.transform;
     public T GetComponent<T>() => gameObject.GetComponent<T>();
 }
 

@@ -6,13 +6,14 @@ using Xunit;
 
 public class EnemySpawnerTests
 {
-    static string[] Play(bool debugBuild, int record, int enemiesAlive = 0)
+    static string[] Play(bool debugBuild, int record, int enemiesAlive = 0, bool gameStarted = true)
     {
         var output = new StringWriter();
         Console.SetOut(output);
         Debug.isDebugBuild = debugBuild;
         PlayerPrefs.SetInt("recordStage", record);
         Program.BuildScene().enemiesAlive = enemiesAlive;
+        GameMaster.Instance.gameStarted = gameStarted;
         for (int frame = 0; frame < 1000; frame++) MonoBehaviour.RunFrame(0.02f);
         return output.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries);
     }
@@ -48,5 +49,10 @@ public class EnemySpawnerTests
     }
 
     [Fact]
-    public void TheNextStageWaitsWhileEnemiesAreAlive() => Assert.DoesNotContain("Stage 2", Play(true, 0, 1));
+    public void StagesWaitForTheGameToStartAndWhileEnemiesAreAlive()
+    {
+        Assert.Empty(Play(true, 0, 0, false));
+        Program.Main(); // lets it play out
+        Assert.DoesNotContain("Stage 2", Play(true, 0, 1));
+    }
 }
