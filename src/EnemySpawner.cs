@@ -133,10 +133,7 @@ public class EnemySpawner : MonoBehaviour
         // [-2.7, 2.7].
         float margin = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, 0)).x - spawnMargin;
 
-        float x_leftMargin = -margin;
-        float x_rightMargin = margin;
-
-        Vector2 waveCenter = new Vector2(Random.Range(x_leftMargin, x_rightMargin), spawnPoint.position.y);
+        Vector2 waveCenter = new Vector2(Random.Range(-margin, margin), spawnPoint.position.y);
 
         Vector3[] spawnPoints = spawnPattern.GetWaveSpawnPoints(waveCenter, wave.enemyPrefabs.Length);
 
